@@ -1,0 +1,36 @@
+using Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel;
+
+namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View;
+
+/// <summary>
+/// Converts validation error keys into strings appropriate for presentation.
+/// </summary>
+public class ExportSelectorErrorLookup : IErrorLookup
+{
+	/// <summary>
+	/// Keys with no case below are returned unchanged, so a new validation key shows raw text until
+	/// it gets a case here.
+	/// </summary>
+	public string ConvertError(string errorMessage)
+	{
+		switch (errorMessage)
+		{
+			case nameof(ExportSelectorVm.Views) + "Null":
+				return Resources.ExportSelector.ErrorNoViewCollection;
+			case nameof(ExportSelectorVm.Views) + "Empty":
+				return Resources.ExportSelector.ErrorViewCollectionIsEmpty;
+			case nameof(ExportSelectorVm.ExportFolder) + "Empty":
+				return Resources.ExportSelector.ErrorExportFolderNullOrEmpty;
+			case nameof(ExportSelectorVm.ExportFolder) + "DoesntExist":
+				return Resources.ExportSelector.ErrorExportFolderDoesntExist;
+			// These two keys carry no property-name prefix, unlike the Views and ExportFolder keys
+			// above.
+			case "NameEmpty":
+				return Resources.ExportSelector.ErrorViewNameIsNullOrEmpty;
+			case "NameNotUnique":
+				return Resources.ExportSelector.ErrorViewNameIsNotUnique;
+			default:
+				return errorMessage;
+		}
+	}
+}
