@@ -6,15 +6,15 @@ using Autodesk.Extensions;
 namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
 {
     /// <summary>
-    /// Cleanup a string to be a valid file name
+    /// Represents a check of file names.
     /// </summary>
-    internal interface IFileNameChecker
+    public interface IFileNameChecker
     {
         /// <summary>
-        /// Clean an invalid file name
+        /// Cleans up input as much as possible to result in a valid file name.
         /// </summary>
-        /// <param name="input">The file name to check</param>
-        /// <returns>An updated file name that has been corrected for the file system</returns>
+        /// <param name="input">Input string, can be empty/whitespace/null.</param>
+        /// <returns>Cleaned up string that's either empty or a valid filename for the OS.</returns>
         string StripNameToValidFileName(string input);
     }
 

@@ -8,22 +8,25 @@ using Autodesk.Extensions;
 namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
 {
     /// <summary>
-    /// Factory for requesting WPF windows with various functions
+    /// Constructor for IScopedObject types, to be used for main window creation because
+    /// it's only then when view model has been allocated. Abstracted behind an interface
+    /// because we don't want to test with both view and (App.MainWin or whatever), and
+    /// can just mock this instead with a view instance.
     /// </summary>
     public interface IScopedWindowFactory
     {
         /// <summary>
-        /// Get the window launcher for the folder selector window
+        /// Gets a hold-able object with a folder selector of a correct type with appropriate DI.
         /// </summary>
         IScopedObject<IFolderSelectorWindowCreator> GetFolderSelectorCreator();
 
         /// <summary>
-        /// Get the window lancher for the export selector window
+        /// Gets a hold-able object with an exporter selector of a correct type with appropriate DI.
         /// </summary>
         IScopedObject<IExportSelectorWindowCreator> GetExportSelectorCreator();
 
         /// <summary>
-        /// Get the window launcher for the export progress window
+        /// Gets a hold-able object with an export progress of a correct type with appropriate DI.
         /// </summary>
         IScopedObject<IExportProgressWindowCreator> GetExportProgressCreator();
     }

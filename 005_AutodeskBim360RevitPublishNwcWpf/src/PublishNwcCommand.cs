@@ -28,7 +28,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
         /// A null input means an interactive run with dialogs. Non-null input is a journal replay
         /// that exports directly, with no windows shown.
         /// </summary>
-        public (RevitCommandResult result, string message) Execute(string inputJournalInstructions,
+        public (RevitCommandResult result, string messageIfFailed) Execute(string inputJournalInstructions,
             StringBuilder outputJournalInstructions)
         {
             IExportInstructions instructions;

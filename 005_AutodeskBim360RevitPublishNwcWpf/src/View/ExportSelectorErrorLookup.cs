@@ -15,16 +15,14 @@ public class ExportSelectorErrorLookup : IErrorLookup
 	{
 		switch (errorMessage)
 		{
-			case nameof(ExportSelectorVm.Views) + "Null":
+			case ExportSelectorVm.ValidationConstants.ViewsNull:
 				return Resources.ExportSelector.ErrorNoViewCollection;
-			case nameof(ExportSelectorVm.Views) + "Empty":
+			case ExportSelectorVm.ValidationConstants.ViewsEmpty:
 				return Resources.ExportSelector.ErrorViewCollectionIsEmpty;
-			case nameof(ExportSelectorVm.ExportFolder) + "Empty":
+			case ExportSelectorVm.ValidationConstants.ExportFolderEmpty:
 				return Resources.ExportSelector.ErrorExportFolderNullOrEmpty;
-			case nameof(ExportSelectorVm.ExportFolder) + "DoesntExist":
+			case ExportSelectorVm.ValidationConstants.ExportFolderDoesntExist:
 				return Resources.ExportSelector.ErrorExportFolderDoesntExist;
-			// These two keys carry no property-name prefix, unlike the Views and ExportFolder keys
-			// above.
 			case "NameEmpty":
 				return Resources.ExportSelector.ErrorViewNameIsNullOrEmpty;
 			case "NameNotUnique":

@@ -175,6 +175,15 @@ public partial class FolderSelectorWindow : IFolderSelectorWindow
 		SIGDN_URL = 0x80068000u,
 	}
 
+	/// <summary>
+	/// The shell's file open dialog coclass; created and cast to IFileOpenDialog.
+	/// </summary>
+	[ComImport]
+	[Guid("DC1C5A9C-E88A-4dde-A5A1-60F82A20AEF7")]
+	class FileOpenDialog
+	{
+	}
+
 	[DllImport("shell32")]
 	static extern int SHCreateItemFromParsingName(
 		[MarshalAs(UnmanagedType.LPWStr)] string pszPath,

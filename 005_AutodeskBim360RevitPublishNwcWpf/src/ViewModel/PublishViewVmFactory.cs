@@ -11,15 +11,13 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
     {
         public IPublishViewVm Create(IPublishView view)
         {
-            // Only sheets, 3D views and schedules are editable; any other or future type falls
+            // Only sheets and 3D views are editable; any other or future type falls
             // through to the unsupported view-model.
             switch (view.ViewType)
             {
-                case ViewType.Sheet:
-                case ViewType.View3D:
-                case ViewType.Schedule:
+                case ViewType.DrawingSheet:
+                case ViewType.ThreeD:
                     return new PublishViewVm(view);
-                case ViewType.Unsupported:
                 default:
                     return new PublishUnsupportedViewVm(view);
             }
