@@ -31,7 +31,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
             switch (type)
             {
                 case Autodesk.Revit.DB.ViewType.DrawingSheet:
-                    return ViewType.Sheet;
+                    return ViewType.DrawingSheet;
                 case Autodesk.Revit.DB.ViewType.FloorPlan:
                     return ViewType.FloorPlan;
                 case Autodesk.Revit.DB.ViewType.CeilingPlan:
@@ -44,13 +44,12 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
                     return ViewType.Section;
                 case Autodesk.Revit.DB.ViewType.Detail:
                     return ViewType.Detail;
-                // The host's engineering plan is shown as a structural plan.
                 case Autodesk.Revit.DB.ViewType.EngineeringPlan:
-                    return ViewType.StructuralPlan;
+                    return ViewType.EngineeringPlan;
                 case Autodesk.Revit.DB.ViewType.AreaPlan:
                     return ViewType.AreaPlan;
                 case Autodesk.Revit.DB.ViewType.DraftingView:
-                    return ViewType.Drafting;
+                    return ViewType.DraftingView;
                 default:
                     return null;
             }
