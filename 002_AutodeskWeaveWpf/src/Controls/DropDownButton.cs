@@ -1,4 +1,4 @@
-using Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
+using static Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
 using System.Windows;
 
 namespace Autodesk.Weave.Wpf.Controls

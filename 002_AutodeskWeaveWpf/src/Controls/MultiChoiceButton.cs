@@ -1,6 +1,6 @@
 namespace Autodesk.Weave.Wpf.Controls
 {
-    using Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
+    using static Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
     using Autodesk.Weave.Wpf.Enums;
 
     using System.Windows;

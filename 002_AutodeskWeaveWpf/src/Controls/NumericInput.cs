@@ -1,6 +1,6 @@
 namespace Autodesk.Weave.Wpf.Controls
 {
-    using Autodesk.Weave.Wpf.ElementProperties.TextBoxProperties;
+    using static Autodesk.Weave.Wpf.ElementProperties.TextBoxProperties;
 
     using System;
     using System.Windows;

@@ -1,4 +1,3 @@
-using Autodesk.Weave.Wpf.ElementProperties.CheckButtonProperties;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

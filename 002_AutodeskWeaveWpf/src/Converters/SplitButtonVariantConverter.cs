@@ -1,5 +1,5 @@
-using Autodesk.Weave.Wpf.Controls.SplitButton;
-using Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
+using static Autodesk.Weave.Wpf.Controls.SplitButton;
+using static Autodesk.Weave.Wpf.ElementProperties.ButtonProperties;
 using System;
 using System.Globalization;
 using System.Windows.Data;

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Autodesk.Weave.Wpf.ElementProperties;
 using Autodesk.Weave.Wpf.ElementProperties.Internal;
+using MenuItemProperties = Autodesk.Weave.Wpf.ElementProperties.Internal.MenuItemProperties;
 
 namespace Autodesk.Weave.Wpf.Handlers;
 
@@ -49,7 +50,7 @@ public partial class MenuItemHandlers
     /// space when another item in the group has one, so that the text lines up. Collections with
     /// fewer than two items have nothing to align, so they are left unchanged.
     /// </summary>
-    private static void AlignMenuItems(ItemCollection? items)
+    internal static void AlignMenuItems(ItemCollection? items)
     {
         if (items == null) { return; }
         if (items.Count < 2) { return; }

@@ -8,7 +8,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Text.RegularExpressions;
 using Autodesk.Weave.Wpf.Enums;
-using Autodesk.Weave.Wpf.DynamicResources.Converters;
 using Autodesk.Weave.Wpf.DynamicResources.Base;
 using System.Windows.Data;
 

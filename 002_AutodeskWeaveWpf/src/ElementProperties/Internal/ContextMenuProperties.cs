@@ -44,7 +44,7 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
                 // callback fires only when the value changes, the menu must be reset to false
                 // before a later true will align it again.
                 if (!value || contextMenu.Items is null) return;
-                Utils.AlignMenuItems(contextMenu.Items);
+                Handlers.MenuItemHandlers.AlignMenuItems(contextMenu.Items);
             }
         }
     }
