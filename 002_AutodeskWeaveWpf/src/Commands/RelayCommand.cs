@@ -7,22 +7,20 @@ namespace Autodesk.Weave.Wpf.Commands
     public class RelayCommand<T> : IRelayCommand<T>
     {
         private readonly Action<T> _execute;
-        private readonly Func<T, bool> _canExecute;
 
-        public RelayCommand( Action<T> execute, Func<T, bool> canExecute = null )
+        public RelayCommand( Action<T> execute )
         {
             _execute = execute ?? throw new ArgumentNullException( nameof( execute ) );
-            _canExecute = canExecute;
         }
 
         public event EventHandler CanExecuteChanged;
 
-        public bool CanExecute( T parameter ) => _canExecute?.Invoke( parameter ) ?? true;
+        public bool CanExecute( T parameter ) => true;
 
         public void Execute( T parameter ) => _execute( parameter );
 
         /// <summary>
-        /// A parameter that is not a T reaches the delegates as default(T).
+        /// A parameter that is not a T reaches the action as default(T).
         /// </summary>
         public bool CanExecute( object parameter ) => CanExecute( parameter is T typed ? typed : default );
 

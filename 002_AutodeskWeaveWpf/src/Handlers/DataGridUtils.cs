@@ -15,7 +15,7 @@ namespace Autodesk.Weave.Wpf.Handlers
         /// </summary>
         public static T GetParentByChild<T>( this DependencyObject child ) where T : DependencyObject
         {
-            var parent = child is Visual ? VisualTreeHelper.GetParent( child ) : null;
+            var parent = VisualTreeHelper.GetParent( child );
             while( parent != null && parent is not T )
             {
                 parent = VisualTreeHelper.GetParent( parent );
