@@ -13,7 +13,7 @@ namespace Autodesk.Revit.UI
 
         public RibbonItem AddItem(RibbonItemData itemData)
         {
-            RibbonItem item = itemData is PushButtonData data ? new PushButton(data) : new RibbonItem(itemData);
+            var item = new PushButton((PushButtonData)itemData);
             _items.Add(item);
             return item;
         }
@@ -58,10 +58,6 @@ namespace Autodesk.Revit.UI
 
     public class PushButton(PushButtonData data) : RibbonItem(data)
     {
-        public string AssemblyName { get; } = data.AssemblyName;
-
-        public string ClassName { get; } = data.ClassName;
-
         public ImageSource? Image { get; set; }
 
         public ImageSource? LargeImage { get; set; }
