@@ -1,19 +1,20 @@
-namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin;
-
-/// <summary>
-/// The ribbon's texts and icons.
-/// </summary>
-public interface ILocalizedResources
+namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
 {
-    System.Drawing.Icon RibbonPublishButtonIconLarge { get; }
+    /// <summary>
+    /// The ribbon's texts and icons.
+    /// </summary>
+    public interface ILocalizedResources
+    {
+        System.Drawing.Icon RibbonPublishButtonIconLarge { get; }
 
-    System.Drawing.Icon RibbonPublishButtonIconSmall { get; }
+        System.Drawing.Icon RibbonPublishButtonIconSmall { get; }
 
-    string RibbonPanelName { get; }
+        string RibbonPanelName { get; }
 
-    string RibbonPublishButtonName { get; }
+        string RibbonPublishButtonName { get; }
 
-    string RibbonPublishButtonTooltipAvailable { get; }
+        string RibbonPublishButtonTooltipAvailable { get; }
 
-    string RibbonPublishButtonTooltipMissing { get; }
+        string RibbonPublishButtonTooltipMissing { get; }
+    }
 }

@@ -1,11 +1,12 @@
 using Autodesk.Revit.UI;
 
-namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin;
-
-/// <summary>
-/// The host's data for one command run.
-/// </summary>
-public interface IRevitCurrentCommandData
+namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
 {
-    ExternalCommandData Current { get; }
+    /// <summary>
+    /// The host's data for one command run.
+    /// </summary>
+    public interface IRevitCurrentCommandData
+    {
+        ExternalCommandData Current { get; }
+    }
 }

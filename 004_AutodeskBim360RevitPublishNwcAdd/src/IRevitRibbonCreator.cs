@@ -1,11 +1,12 @@
 using Autodesk.Revit.UI;
 
-namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin;
-
-/// <summary>
-/// Creates the add-in's ribbon entries.
-/// </summary>
-public interface IRevitRibbonCreator
+namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
 {
-    void CreateRibbon(UIControlledApplication application);
+    /// <summary>
+    /// Creates the add-in's ribbon entries.
+    /// </summary>
+    public interface IRevitRibbonCreator
+    {
+        void CreateRibbon(UIControlledApplication application);
+    }
 }

@@ -65,4 +65,18 @@ public class ExportProgressVmTests
         Assert.False(vm.TimerEnabled);
         Assert.Equal(1, Exported);
     }
+
+    [Fact]
+    public void Closing_the_window_stops_the_timer_at_once()
+    {
+        var vm = Create();
+        vm.OnLoadedCommand.Execute(null);
+        vm.TimerCallback.Execute();
+
+        // The window writes its result back when it is closed.
+        vm.DialogResult = false;
+
+        Assert.False(vm.TimerEnabled);
+        Assert.Equal(0, Exported);
+    }
 }

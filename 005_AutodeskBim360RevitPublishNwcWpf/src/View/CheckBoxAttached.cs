@@ -59,13 +59,14 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
             }
 
             // The handler captures this check box. It flips IsChecked between true and false, and
-            // a null state becomes null again.
+            // a null state becomes null again. Only Space pressed on the watched element itself
+            // counts, not one that bubbles up from a child such as a text box being typed in.
             if (newElementToWatch != null)
             {
                 newElementToWatch.KeyDown += KeyDown;
 
                 void KeyDown(object sender, KeyEventArgs e) {
-                    if (e.Key == Key.Space) {
+                    if (e.Key == Key.Space && e.OriginalSource == sender) {
 
 #pragma warning disable WPF0001 // WPF0001: It is strongly recommended that you support tri-state rendering of CheckBox and RadioButton.
                         attachedElement.IsChecked = !attachedElement.IsChecked;

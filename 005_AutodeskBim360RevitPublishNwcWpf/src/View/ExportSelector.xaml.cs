@@ -15,6 +15,9 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
             // Builds the controls declared in ExportSelector.xaml. Named elements stay null until
             // this call has returned.
             InitializeComponent();
+            // Focus starts inside the selector, so F1 reaches its help context id rather than the
+            // window's own Help binding.
+            Loaded += (sender, e) => SetsBox.Focus();
         }
     }
 }

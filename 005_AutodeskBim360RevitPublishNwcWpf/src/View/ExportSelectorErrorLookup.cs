@@ -23,6 +23,8 @@ public class ExportSelectorErrorLookup : IErrorLookup
 				return Resources.ExportSelector.ErrorExportFolderNullOrEmpty;
 			case ExportSelectorVm.ValidationConstants.ExportFolderDoesntExist:
 				return Resources.ExportSelector.ErrorExportFolderDoesntExist;
+			// These two keys carry no property-name prefix, unlike the Views and ExportFolder keys
+			// above.
 			case "NameEmpty":
 				return Resources.ExportSelector.ErrorViewNameIsNullOrEmpty;
 			case "NameNotUnique":

@@ -110,7 +110,9 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
 		public bool? DialogResult
 		{
 			get { return _dialogResult; }
-			set { SetProperty (ref _dialogResult, value); }
+			// A result set from outside, as the window does when it is closed, stops the timer at
+			// once, so no export runs after the window is gone.
+			set { if (SetProperty (ref _dialogResult, value) && value.HasValue) TimerEnabled = false; }
 		}
 
 		/// <summary>
