@@ -13,7 +13,10 @@ internal static class Program
     {
         var application = new Application();
         Utils.ApplyTheme(application, Utils.ThemeId.WeaveDarkGray);
+        // The window comes first, so it is the main window that ApplyControlStyles gives the
+        // library's window style.
+        var window = new MainWindow();
         Utils.ApplyControlStyles(application);
-        application.Run(new MainWindow());
+        application.Run(window);
     }
 }
