@@ -117,9 +117,9 @@ namespace Autodesk.ModelAnalytics.AddIn.Abstractions
 			var siteLocation = doc.SiteLocation;
 			var latitude = siteLocation.Latitude.RadiansToDegree();
 			var longitude = siteLocation.Longitude.RadiansToDegree();
-			// Formatted as "latitude,longitude" with no space, in the current culture's number
-			// format.
-			return $"{latitude},{longitude}";
+			// Formatted as "latitude,longitude" with no space, with invariant decimal points so the
+			// comma only separates the two values.
+			return FormattableString.Invariant($"{latitude},{longitude}");
 		}
 
 		public string ConvertModelPathToUserVisiblePath(IModelPath path)
