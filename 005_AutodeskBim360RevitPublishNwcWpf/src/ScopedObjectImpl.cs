@@ -19,7 +19,20 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
         {
             Check.IsNotNull(provider, nameof(provider));
             Scope = provider.CreateScope();
-            _heldObject = objectGeneratorFunc(Scope.ServiceProvider);
+            try
+            {
+                _heldObject = objectGeneratorFunc(Scope.ServiceProvider);
+            }
+            catch
+            {
+                // The caller gets no object to dispose, so the scope and the disposables end here.
+                Scope.Dispose();
+                foreach (var t in args)
+                {
+                    t.Dispose();
+                }
+                throw;
+            }
             _args = args;
             _disposeObject = disposeObject;
         }

@@ -149,6 +149,17 @@ public class ExportSelectorVmTests : IDisposable
     }
 
     [Fact]
+    public void The_folder_selector_gives_no_path_when_cancelled()
+    {
+        var selector = new FolderSelectorVm(Mock.Of<IDefaultExportFolderProvider>());
+
+        selector.SetPickedPath(_folder);
+        Assert.Equal(_folder, selector.GetPickedPathOnSuccess());
+        selector.SetCancelled();
+        Assert.Null(selector.GetPickedPathOnSuccess());
+    }
+
+    [Fact]
     public void Browse_without_a_view_listening_to_the_bridge_fails()
     {
         _windows.Setup(w => w.GetFolderSelectorCreator()).Returns(Mock.Of<IScopedObject<IFolderSelectorWindowCreator>>(s => s.Object == Mock.Of<IFolderSelectorWindowCreator>()));

@@ -44,7 +44,7 @@ public class ExportInstructionSettingsJsonV1
         }
 
         TargetFolderPath = targetFolderPath;
-        HashSet<string> checkForUniqueness = [];
+        HashSet<string> checkForUniqueness = new(StringComparer.OrdinalIgnoreCase);
         List<ExportViewSettingsJsonV1> target = [];
         foreach (KeyValuePair<string, string> x in views)
         {
@@ -58,8 +58,8 @@ public class ExportInstructionSettingsJsonV1
                 throw new InvalidOperationException("No views should have whitespace names");
             }
 
-            // Filenames must be unique because each view becomes its own target file in the same
-            // folder. Ids are unique already, as they are dictionary keys.
+            // Filenames must be unique, ignoring letter case, because each view becomes its own
+            // target file in the same folder. Ids are unique already, as they are dictionary keys.
             if (!checkForUniqueness.Add(x.Value))
             {
                 throw new InvalidOperationException("Each view should have a unique target filename");

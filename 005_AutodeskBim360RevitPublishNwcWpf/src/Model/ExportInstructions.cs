@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
@@ -98,14 +99,13 @@ public class ExportInstructions : IExportInstructions
         // All stops at the first duplicate, since HashSet.Add returns false for it. Two views with
         // the same id would also make the later ToDictionary in Views throw.
         HashSet<string> uniquenessCheckId = [];
-        HashSet<string> uniquenessCheckName = [];
+        HashSet<string> uniquenessCheckName = new(StringComparer.OrdinalIgnoreCase);
         if (!result.Settings.Views.All(x => uniquenessCheckId.Add(x.UniqueId)))
         {
             throw new JsonSerializationException("settings.uniqueViews should all be uniquely identified");
         }
         
-        // Filenames are compared with the default ordinal comparer, so names that differ only by
-        // letter case pass this check.
+        // Filenames are compared ignoring letter case, as the target folder's file system does.
         if (!result.Settings.Views.All(x => uniquenessCheckName.Add(x.Filename)))
         {
             throw new JsonSerializationException("settings.uniqueViews should all produce different target filenames");

@@ -15,6 +15,12 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
         public static readonly DependencyProperty ParentForCheckedKeyProperty =
             DependencyProperty.RegisterAttached("ParentForCheckedKey", typeof(UIElement), typeof(CheckBoxAttached),
                 new FrameworkPropertyMetadata(default(UIElement), ParentForCheckedKeyChanged));
+
+        /// <summary>
+        /// The key handler hooked on the watched element, kept so that it can be unhooked.
+        /// </summary>
+        private static readonly DependencyProperty KeyDownHandlerProperty =
+            DependencyProperty.RegisterAttached("KeyDownHandler", typeof(KeyEventHandler), typeof(CheckBoxAttached));
         
         [AttachedPropertyBrowsableForType(typeof(CheckBox))]
         public static UIElement GetParentForCheckedKey(DependencyObject target)
@@ -43,19 +49,11 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
             var oldElementToWatch = e.OldValue as UIElement;
             var newElementToWatch = e.NewValue as UIElement;
 
+            // The handler hooked on the old element is the one kept on the check box, so it is the
+            // one removed.
             if (oldElementToWatch != null)
             {
-                oldElementToWatch.KeyDown -= KeyDown;
-
-                void KeyDown(object sender, KeyEventArgs e) {
-                    if (e.Key == Key.Space) {
-
-#pragma warning disable WPF0001 // WPF0001: It is strongly recommended that you support tri-state rendering of CheckBox and RadioButton.
-                        attachedElement.IsChecked = !attachedElement.IsChecked;
-#pragma warning restore WPF0001
-
-                    }
-                }
+                oldElementToWatch.KeyDown -= (KeyEventHandler) attachedElement.GetValue(KeyDownHandlerProperty);
             }
 
             // The handler captures this check box. It flips IsChecked between true and false, and
@@ -63,6 +61,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
             // counts, not one that bubbles up from a child such as a text box being typed in.
             if (newElementToWatch != null)
             {
+                attachedElement.SetValue(KeyDownHandlerProperty, (KeyEventHandler) KeyDown);
                 newElementToWatch.KeyDown += KeyDown;
 
                 void KeyDown(object sender, KeyEventArgs e) {

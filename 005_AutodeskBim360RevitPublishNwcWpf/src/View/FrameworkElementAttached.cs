@@ -41,7 +41,8 @@ public static class FrameworkElementAttached
 			ExecuteOnLoadedCommand(element);
 			return;
 		}
-		// subscribe and wait for the loaded event
+		// subscribe once and wait for the loaded event
+		element.Loaded -= ElementLoaded;
 		element.Loaded += ElementLoaded;
 	}
 

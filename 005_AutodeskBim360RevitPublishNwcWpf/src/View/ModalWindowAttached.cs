@@ -17,6 +17,11 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 		public static readonly DependencyProperty ResultProperty = DependencyProperty.RegisterAttached ("Result", typeof (bool?), typeof (ModalWindowAttached), new FrameworkPropertyMetadata (false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, ResultChanged));
 
 		/// <summary>
+		/// The element, on the window or inside it, whose result the window's close writes back to
+		/// </summary>
+		private static readonly DependencyProperty ResultTargetProperty = DependencyProperty.RegisterAttached ("ResultTarget", typeof (DependencyObject), typeof (ModalWindowAttached));
+
+		/// <summary>
 		/// Gets the result attached property from the specified target.
 		/// </summary>
 		/// <param name="target">The target.</param>
@@ -53,7 +58,10 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 			// Setting null from the default false marks the dialog as open; the handler then
 			// copies the final result back to the property when the window closes.
 			if (!newValue.HasValue && oldValue == false)
+			{
+				window.SetValue (ResultTargetProperty, target);
 				window.Closed += WindowClosed;
+			}
 			// DialogResult is set only when it differs, so writing back the same value on close
 			// does not assign it again.
 			if (window.DialogResult != newValue)
@@ -69,9 +77,9 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 		{
 			Check.IsNotNull (sender, nameof (sender));
 			var window = (Window)sender;
-			// Pushes the closing result into the bound property, which is two-way by default, then
-			// detaches so the handler runs once per window.
-			SetResult (window, window.DialogResult);
+			// Pushes the closing result into the bound property of the element that holds it,
+			// which is two-way by default, then detaches so the handler runs once per window.
+			SetResult ((DependencyObject)window.GetValue (ResultTargetProperty), window.DialogResult);
 			window.Closed -= WindowClosed;
 		}
 	}

@@ -36,6 +36,10 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 		public Timer()
 		{
 			_timer = new DispatcherTimer (DispatcherPriority.Input, Dispatcher);
+			// The timer stops while the element is out of the tree and follows TimerEnabled again
+			// when it comes back.
+			Unloaded += (sender, e) => _timer.Stop ();
+			Loaded += (sender, e) => _timer.IsEnabled = TimerEnabled;
 		}
 
 		/// <summary>
@@ -103,14 +107,10 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 		{
 			var timer = (Timer)d;
 			var value = (ITimerCallback)e.NewValue;
-			// Tick is unhooked when the callback is cleared and hooked when one is set, so
-			// replacing one non-null callback with another adds a second handler and each tick
-			// then runs the callback twice.
-			if (value == null)
-			{
-				timer._timer.Tick -= timer.TimerOnTick;
-			}
-			else
+			// Tick is unhooked first and hooked again when a callback is set, so replacing one
+			// non-null callback with another keeps a single handler.
+			timer._timer.Tick -= timer.TimerOnTick;
+			if (value != null)
 			{
 				timer._timer.Tick += timer.TimerOnTick;
 			}

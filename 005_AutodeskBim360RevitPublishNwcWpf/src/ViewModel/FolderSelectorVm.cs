@@ -26,12 +26,13 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
         public bool? DialogResult { get; private set; }
 
         /// <summary>
-        /// Both checks are needed: DialogResult alone would not catch a path that was never set.
+        /// Gives null unless the selector completed successfully; a path that was never set after
+        /// success is still an error.
         /// </summary>
         public string GetPickedPathOnSuccess()
         {
             if(!(DialogResult??false))
-                throw new InvalidOperationException("Not valid to query folder selector state if the selector did not complete successfully");
+                return null;
 
             if (_parsedPath == null)
                 throw new InvalidOperationException("Not valid to query parsed path if the selector did not complete successfully");

@@ -88,15 +88,15 @@ public class PublishSetVm : ObservableObject, IPublishSetVm, IDisposable
     private void ValidateAllViews()
     {
         var selectedViews = Views.Where(v => v.IsSelected).ToList();
-        var groupedViews = selectedViews.GroupBy(v => v.Name);
+        var groupedViews = selectedViews.GroupBy(v => v.Name, StringComparer.OrdinalIgnoreCase);
 
         foreach (var grouping in groupedViews)
         {
             foreach (var publishViewVm in grouping)
             {
                 // Only selected views get IsNameUnique here, so a deselected view keeps whatever
-                // value it last had. GroupBy uses the default ordinal comparer, so names differing
-                // only in case count as unique.
+                // value it last had. Names differing only in case are not unique, as their target
+                // files would be one.
                 publishViewVm.IsNameUnique = grouping.Count() == 1;
             }
         }
