@@ -298,6 +298,8 @@ namespace Autodesk.Weave.Wpf
             public UIntPtr DedicatedVideoMemory;
             public UIntPtr DedicatedSystemMemory;
             public UIntPtr SharedSystemMemory;
+            public uint AdapterLuidLowPart;
+            public int AdapterLuidHighPart;
             public uint Flags;
         }
 

@@ -137,7 +137,7 @@ namespace Autodesk.Weave.Wpf
             }
 
             // Overriding metadata is process-wide for Window and can be done only once per type; a
-            // second call with true will throw from WPF.
+            // second call with true finds the flag set and leaves it as it is.
             if (bOverrideDefaultWindowStyle)
             {
                 OverrideDefaultWindowStyle(application);
@@ -295,7 +295,9 @@ namespace Autodesk.Weave.Wpf
                 return;
             }
 
-            if (Styles.WindowStyle != null)
+            // The metadata can be overridden once only, so the flag keeps a repeated call from
+            // overriding it again.
+            if (Styles.WindowStyle != null && !(application.Properties["IsDefaultWindowStyleWeaved"] is true))
             {
                 // The flag is set only when a Weave window style exists; without one the metadata
                 // stays untouched and the flag is never written.

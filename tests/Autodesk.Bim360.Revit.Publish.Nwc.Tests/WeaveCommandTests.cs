@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Autodesk.Weave.Wpf.Commands;
 using Xunit;
 
@@ -20,5 +21,14 @@ public class WeaveCommandTests
         Assert.Equal(new[] { 7, 0 }, seen);
         Assert.True(new SimpleCommand<int>(execute: seen.Add).CanExecute(null));
         Assert.Throws<ArgumentNullException>(() => new SimpleCommand<int>(p => true));
+    }
+
+    [Fact]
+    public void The_adapter_description_that_the_acceleration_check_reads_has_the_native_layout()
+    {
+        var description = typeof(SimpleCommand<>).Assembly.GetType("Autodesk.Weave.Wpf.HardwareAccelerationHelper+DXGI_ADAPTER_DESC1");
+
+        // 128 characters, four 32-bit ids, three pointer-sized sizes and the 8-byte adapter id come before Flags.
+        Assert.Equal(256 + 16 + 3 * IntPtr.Size + 8, (int)Marshal.OffsetOf(description, "Flags"));
     }
 }

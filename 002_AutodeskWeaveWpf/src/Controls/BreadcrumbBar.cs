@@ -98,8 +98,9 @@ namespace Autodesk.Weave.Wpf.Controls
             if (item.Index < 0) return;
             var clickedEventArgs = new BreadcrumbBarItemClickedEventArgs(ItemClickedEvent, this, item.Content, item.Index);
             RaiseEvent(clickedEventArgs);
+            // The command runs once: with the item, or with null when it does not take the item.
             if(Command?.CanExecute(item) == true) Command.Execute(item);
-            if(Command?.CanExecute(null) == true) Command.Execute(null);
+            else if(Command?.CanExecute(null) == true) Command.Execute(null);
         }
     }
 }

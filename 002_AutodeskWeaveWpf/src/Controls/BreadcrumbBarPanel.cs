@@ -68,7 +68,8 @@ namespace Autodesk.Weave.Wpf.Controls
             // The array is new and all zeros, so the comparison below always takes the child's
             // desired width.
             _columns = new double[Children.Count];
-            if (_columns.Length == 0) return availableSize;           
+            // An unbounded side of an empty panel asks for nothing.
+            if (_columns.Length == 0) return new Size(double.IsInfinity(availableSize.Width) ? 0 : availableSize.Width, double.IsInfinity(_panelHeight) ? 0 : _panelHeight);
             
             // Each child is measured against a 300x300 cap, whatever space is available.
             var maxSize = new Size(300,300);            
@@ -80,6 +81,8 @@ namespace Autodesk.Weave.Wpf.Controls
                 _columns[i] = (child.DesiredSize.Width < _columns[i]) ? _columns[i] : child.DesiredSize.Width;
                 i++;
             }                        
+            // An unbounded height takes the tallest child's.
+            if (double.IsInfinity(_panelHeight)) _panelHeight = Children.OfType<UIElement>().Max(child => child.DesiredSize.Height);
             var sum = _columns.Sum();
             if (availableSize.Width < sum && Children.Count > 2)                 
                 _overflow = true;          
@@ -99,7 +102,6 @@ namespace Autodesk.Weave.Wpf.Controls
         protected override Size ArrangeOverride(Size arrangeSize)
         {
             double offset;
-            int i = 0;
             var offsetY = 0.0;            
             var everyBarItems = Children.OfType<UIElement>().ToArray();
             var buttons = everyBarItems.Except(new BreadcrumbBarItem[] {_barItem}).ToArray();
@@ -139,14 +141,13 @@ namespace Autodesk.Weave.Wpf.Controls
                 {
                     _barItem.Visibility = Visibility.Collapsed;
                 }
-                // The "more" button is always the last child, so excluding it keeps i aligned with
-                // _columns.
+                // Each child's width is read at its own index, wherever the "more" button stands
+                // among the children.
                 foreach (var child in buttons)
                 {
-                    offset = _columns[i];                    
+                    offset = _columns[Children.IndexOf(child)];                    
                     child.Visibility = Visibility.Visible;                    
                     child.Arrange(new Rect(offsetY, 0, offset, _panelHeight));
-                    i++;
                     offsetY += offset;                    
                 }                
             }            

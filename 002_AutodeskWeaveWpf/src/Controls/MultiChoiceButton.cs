@@ -140,8 +140,9 @@ namespace Autodesk.Weave.Wpf.Controls
 
         /// <summary>
         /// SetCurrentValue keeps any binding on IsExpanded, which binds two-way by default, instead
-        /// of replacing it with a local value. The inner button's own arguments are raised again as
-        /// this control's Click, so Click fires even when no menu exists.
+        /// of replacing it with a local value. This control's Click is raised with its own
+        /// arguments, leaving the inner button's to finish their route, so Click fires even when no
+        /// menu exists.
         /// </summary>
         protected void ButtonClick(object sender, RoutedEventArgs e)
         {
@@ -150,8 +151,7 @@ namespace Autodesk.Weave.Wpf.Controls
                 SetCurrentValue(IsExpandedProperty, true);
             }
 
-            e.RoutedEvent = ClickEvent;
-            RaiseEvent(e);
+            RaiseEvent(new RoutedEventArgs(ClickEvent, this));
         }
 
         /// <inheritdoc/>

@@ -93,8 +93,9 @@ namespace Autodesk.Weave.Wpf.Controls
                 _button.Click += (object sender, RoutedEventArgs args) =>
                 {
                     // Only MenuItem entries can act as the primary action: it raises the item's
-                    // Click and then executes its command, both for the same press.
-                    if (SelectedItem is MenuItem menuItem)
+                    // Click and then executes its command, both for the same press, and only while
+                    // the item is enabled, which a command that cannot execute also turns off.
+                    if (SelectedItem is MenuItem menuItem && menuItem.IsEnabled)
                     {
                         menuItem.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent, menuItem));
 

@@ -179,6 +179,11 @@ namespace Autodesk.Weave.Wpf.Converters
                     // inform the element the tool tip is active on itself through the element's Tag
                     element.SetValue(FrameworkElement.TagProperty, toolTip);
                 }
+                else if (isAccessText)
+                {
+                    // A reused tooltip shows the current static text.
+                    toolTip.Content = text;
+                }
 
                 // Clearing the wrap width measures the full single-line length to pick the tooltip
                 // variant, so this changes the caller's FormattedText.

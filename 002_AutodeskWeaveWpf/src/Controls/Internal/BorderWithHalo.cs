@@ -236,9 +236,10 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
             {
                 return;
             }
-            // The format call always adds two spaces, so this string is never empty and the empty
-            // branch below never runs.
-            string cssHaloTransition = string.Format("{0} {1} {2}", halo.HaloTransition, halo.HaloTransitionDuration, halo.HaloTransitionTimingFunction);
+            // The duration is written with an invariant decimal point, and the joined string is
+            // trimmed, so a missing part leaves no leading space and three missing parts leave it
+            // empty.
+            string cssHaloTransition = string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", halo.HaloTransition, halo.HaloTransitionDuration, halo.HaloTransitionTimingFunction).Trim();
             if (string.IsNullOrEmpty(cssHaloTransition))
             {
                 halo.CssHaloTransition = cssHaloTransition;

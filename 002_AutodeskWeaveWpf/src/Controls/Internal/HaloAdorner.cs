@@ -36,7 +36,7 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
             DependencyProperty.Register("HaloOpacity", typeof(double), typeof(HaloAdorner), new PropertyMetadata(0.0, OnAdornerHaloChanged));
 
         public static readonly DependencyProperty HaloPlacementProperty =
-            DependencyProperty.Register("HaloPlacement", typeof(HaloPlacement), typeof(HaloAdorner), new PropertyMetadata(HaloPlacement.Around));
+            DependencyProperty.Register("HaloPlacement", typeof(HaloPlacement), typeof(HaloAdorner), new PropertyMetadata(HaloPlacement.Around, OnCurrentHaloPropertyChanged));
 
         public static readonly DependencyProperty HaloAnimationDurationProperty =
             DependencyProperty.Register("HaloAnimationDuration", typeof(double), typeof(HaloAdorner), new PropertyMetadata(0.0, OnAdornerHaloChanged));
@@ -345,9 +345,13 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
 
         private void OnHaloChanged()
         {
-            // Stopping first keeps two storyboards from driving the same properties at once.
+            // Stopping first keeps two storyboards from driving the same properties at once. The
+            // values shown so far become the base values first, as Stop drops the animated ones.
             if (_animationStoryBoard != null)
             {
+                CurrentHaloColor = CurrentHaloColor;
+                CurrentHaloWidth = CurrentHaloWidth;
+                CurrentHaloOpacity = CurrentHaloOpacity;
                 _animationStoryBoard.Stop();
             }
 

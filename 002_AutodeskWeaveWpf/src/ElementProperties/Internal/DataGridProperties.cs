@@ -144,7 +144,7 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
                 var adornerLayer = AdornerLayer.GetAdornerLayer(element);
                 var borders = DataGridUtils.GetChildObjects<Border>(element, typeof(Border));
 
-                if (borders != null && borders.Count > 0)
+                if (adornerLayer != null && borders != null && borders.Count > 0)
                 {
                     var border = borders[0];
                     if ((bool)e.NewValue)
@@ -160,8 +160,12 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
                     }
                     else
                     {
+                        // Null when no halo was added, as when editing began outside a visual tree.
                         var adorners = adornerLayer.GetAdorners(border);
-                        adornerLayer.Remove(adorners[0]);
+                        if (adorners != null)
+                        {
+                            adornerLayer.Remove(adorners[0]);
+                        }
                     }
                 }
             }

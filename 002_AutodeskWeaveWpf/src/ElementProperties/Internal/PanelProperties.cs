@@ -82,6 +82,8 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
             // copy.
             panel.Loaded -= OnPanelLoaded;
             panel.Loaded += OnPanelLoaded;
+            panel.Unloaded -= OnPanelUnloaded;
+            panel.Unloaded += OnPanelUnloaded;
 
 
             // A panel that is already loaded will not raise Loaded again, so spacing is applied
@@ -89,22 +91,12 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
             if (panel.IsLoaded)
             {
                 OnPanelLoaded(panel, null);
-
-                // For the case of a Loaded StackPanel its handled by [Horizontal/Vertical]SpaceAfter.
-                if (panel is UniformGrid uniformGrid)
-                {
-                    // UniformGrid cells are worked out from Rows and Columns, so changing either
-                    // one moves which children sit in the last row or column. These subscriptions
-                    // are only made once the panel is loaded.
-                    SubscribeToPropertyChanged(uniformGrid, UniformGrid.ColumnsProperty, OnUniformGridColumnsAndRowsChanged);
-                    SubscribeToPropertyChanged(uniformGrid, UniformGrid.RowsProperty, OnUniformGridColumnsAndRowsChanged);
-                }
             }
         }
 
         /// <summary>
         /// Remove followed by Add keeps one subscription per grid and handler, however many times
-        /// spacing is applied. The descriptor holds a reference to the grid.
+        /// spacing is applied. The descriptor holds a reference to the grid until the grid unloads.
         /// </summary>
         private static void SubscribeToPropertyChanged(UniformGrid uniformGrid, DependencyProperty property, EventHandler handler)
         {
@@ -140,6 +132,25 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
                 // Children added after this pass are not spaced until spacing or orientation
                 // changes, or until the panel loads again.
                 ApplySpacingOnPanel(panel, (double)panel.GetValue(SpacingInternalProperty));
+
+                // For the case of a Loaded StackPanel its handled by [Horizontal/Vertical]SpaceAfter.
+                if (panel is UniformGrid uniformGrid)
+                {
+                    // UniformGrid cells are worked out from Rows and Columns, so changing either
+                    // one moves which children sit in the last row or column. These subscriptions
+                    // are made whenever the panel loads and dropped when it unloads.
+                    SubscribeToPropertyChanged(uniformGrid, UniformGrid.ColumnsProperty, OnUniformGridColumnsAndRowsChanged);
+                    SubscribeToPropertyChanged(uniformGrid, UniformGrid.RowsProperty, OnUniformGridColumnsAndRowsChanged);
+                }
+            }
+        }
+
+        private static void OnPanelUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (sender is UniformGrid uniformGrid)
+            {
+                DependencyPropertyDescriptor.FromProperty(UniformGrid.ColumnsProperty, typeof(UniformGrid)).RemoveValueChanged(uniformGrid, OnUniformGridColumnsAndRowsChanged);
+                DependencyPropertyDescriptor.FromProperty(UniformGrid.RowsProperty, typeof(UniformGrid)).RemoveValueChanged(uniformGrid, OnUniformGridColumnsAndRowsChanged);
             }
         }
 
@@ -165,18 +176,22 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
             // last column or last row gets no space after it.
             var (rows, columns) = CalculateRowsAndColumns(uniformGrid);
 
-            // The cell index is the child index, and it includes collapsed children. FirstColumn
-            // is not added here, even though CalculateRowsAndColumns uses it.
-            for (int i = 0, count = uniformGrid.Children.Count; i < count; i++)
+            // The cell starts after FirstColumn's leading blank cells, as CalculateRowsAndColumns
+            // counts them, and a collapsed child takes no cell.
+            for (int i = 0, cell = uniformGrid.FirstColumn, count = uniformGrid.Children.Count; i < count; i++)
             {
-                var row = i / columns;
-                // For example, with 3 columns a child at index 5 is in the last column and gets 0,
-                // while the child at index 4 gets the spacing.
-                var horizontalSpace = (i % columns) < (columns - 1) ? spacing : 0;
+                var row = cell / columns;
+                // For example, with 3 columns a child in cell 5 is in the last column and gets 0,
+                // while the child in cell 4 gets the spacing.
+                var horizontalSpace = (cell % columns) < (columns - 1) ? spacing : 0;
                 var verticalSpace = row < rows - 1 ? spacing : 0;
                 // SetCurrentValue leaves any bindings and local values on the child in place.
                 uniformGrid.Children[i].SetCurrentValue(FrameworkElementProperties.HorizontalSpaceAfterProperty, horizontalSpace);
                 uniformGrid.Children[i].SetCurrentValue(FrameworkElementProperties.VerticalSpaceAfterProperty, verticalSpace);
+                if (uniformGrid.Children[i].Visibility != Visibility.Collapsed)
+                {
+                    cell++;
+                }
             }
         }
 

@@ -258,8 +258,8 @@ namespace Autodesk.Weave.Wpf.ElementProperties.Internal
 						if (maxbtn != null)
 						{
 							// Click fires only on release after a press that started on the
-							// button, matching normal button behaviour.
-							if ((bool)(maxbtn.GetValue(_maximumButtonIsPressedPropertyKey.DependencyProperty)))
+							// enabled button, matching normal button behaviour.
+							if ((bool)(maxbtn.GetValue(_maximumButtonIsPressedPropertyKey.DependencyProperty)) && maxbtn.IsEnabled)
 							{
 								// The system does not deliver a WPF click here, so the Click event
 								// and the command are raised by hand.
