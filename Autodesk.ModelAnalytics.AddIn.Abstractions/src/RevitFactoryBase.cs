@@ -103,7 +103,7 @@ namespace Autodesk.ModelAnalytics.AddIn.Abstractions
 			}
 			catch (Exception e)
 			{
-				Logger.LogError($"Error when retrieving building type", e);
+				Logger.LogError("Error when retrieving building type", e);
 				return "";
 			}
 		}
