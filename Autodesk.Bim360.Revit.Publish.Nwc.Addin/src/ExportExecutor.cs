@@ -29,8 +29,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
 
             // GetElement with a string looks the element up by its unique id; a deleted view or a
             // non-view element yields no View and stops construction.
-            var element = _document.GetElement(uniqueViewId);
-            var view = element as View;
+            var view = _document.GetElement(uniqueViewId) as View;
             if (view == null)
             {
                 throw new System.InvalidOperationException("Error handling goes here");

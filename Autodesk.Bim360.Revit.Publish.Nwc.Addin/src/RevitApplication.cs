@@ -53,8 +53,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Addin
         {
             var currentCommandContext = ServiceProvider.GetRequiredService<IRevitCurrentCommandContext>();
             var scope = currentCommandContext.PushCurrentCommandData(new RevitCurrentCommandData(commandData));
-            var scoped = new ScopedCreatedObject<T>(ServiceProvider, scope);
-            return scoped;
+            return new ScopedCreatedObject<T>(ServiceProvider, scope);
         }
 
         private IServiceProvider ServiceProvider
