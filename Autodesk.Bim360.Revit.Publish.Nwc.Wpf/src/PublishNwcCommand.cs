@@ -77,11 +77,11 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
 
             // On the replay path, exceptions thrown by an exporter propagate to the caller.
             // Exporters that have already run are not undone.
-            var instructionsList = _executorFactory.GetExporters(instructions);
+            var exporters = _executorFactory.GetExporters(instructions);
 
-            foreach (var item in instructionsList)
+            foreach (var exporter in exporters)
             {
-                item.Export();
+                exporter.Export();
             }
 
             return (RevitCommandResult.Succeeded, null);

@@ -98,9 +98,8 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
                 // The old value is captured before SetProperty replaces the field, since the
                 // handler must be unhooked from the previous set.
                 var oldValue = _selectedPublishSet;
-                var newValue = value;
                 
-                if (SetProperty(ref _selectedPublishSet, newValue, true))
+                if (SetProperty(ref _selectedPublishSet, value, true))
                 {
                     // Validated on assignment, so a set with an empty view collection raises the
                     // ViewsEmpty error.
@@ -111,8 +110,8 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
                         oldValue.PropertyChanged -= SelectedPublishSetOnPropertyChanged;
 
                     // Hookup the new set
-                    if(newValue!=null)
-                        newValue.PropertyChanged += SelectedPublishSetOnPropertyChanged;
+                    if(value!=null)
+                        value.PropertyChanged += SelectedPublishSetOnPropertyChanged;
                 }
             }
         }
@@ -251,7 +250,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
         /// The parameter is unused; existence is checked on the view-model's current path, read
         /// through the validation context instance.
         /// </summary>
-        public static ValidationResult FolderExistenceValidation(string d, ValidationContext validationContext)
+        public static ValidationResult FolderExistenceValidation(string path, ValidationContext validationContext)
         {
             var vm = (ExportSelectorVm) validationContext.ObjectInstance;
 

@@ -92,7 +92,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
         /// <summary>
         /// A duplicate name is an error only while the view is selected.
         /// </summary>
-        public static ValidationResult CustomNameValidationUnique(string d, ValidationContext validationContext)
+        public static ValidationResult CustomNameValidationUnique(string name, ValidationContext validationContext)
         {
             var vm = (PublishViewVm) validationContext.ObjectInstance;
             
@@ -106,7 +106,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
             return new ValidationResult(string.Empty);
         }
 
-        public static ValidationResult CustomNameValidationEmpty(string d, ValidationContext validationContext)
+        public static ValidationResult CustomNameValidationEmpty(string name, ValidationContext validationContext)
         {
             var vm = (PublishViewVm) validationContext.ObjectInstance;
 
