@@ -25,9 +25,9 @@ public class ExportSelectorErrorLookup : IErrorLookup
 				return Resources.ExportSelector.ErrorExportFolderDoesntExist;
 			// These two keys carry no property-name prefix, unlike the Views and ExportFolder keys
 			// above.
-			case "NameEmpty":
+			case PublishViewVm.ValidationConstants.NameEmpty:
 				return Resources.ExportSelector.ErrorViewNameIsNullOrEmpty;
-			case "NameNotUnique":
+			case PublishViewVm.ValidationConstants.NameNotUnique:
 				return Resources.ExportSelector.ErrorViewNameIsNotUnique;
 			default:
 				return errorMessage;
