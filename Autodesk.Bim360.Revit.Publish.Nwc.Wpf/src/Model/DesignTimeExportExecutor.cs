@@ -26,7 +26,7 @@ public class DesignTimeExportExecutor : IExportExecutor
 
     public void Export()
     {
-        Thread.Sleep((int)TimeSpan.FromSeconds(2).TotalMilliseconds);
+        Thread.Sleep(TimeSpan.FromSeconds(2));
     }
 
     /// <inheritdoc />

@@ -13,14 +13,14 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 		/// <summary>
 		/// The service provider
 		/// </summary>
-		private readonly global::System.IServiceProvider _serviceProvider;
+		private readonly IServiceProvider _serviceProvider;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="WindowCreator{TWindow}" /> class.
 		/// </summary>
 		/// <param name="serviceProvider">The service provider.</param>
 		/// <exception cref="System.ArgumentNullException">If the service provider is null</exception>
-		public WindowCreator (global::System.IServiceProvider serviceProvider)
+		public WindowCreator (IServiceProvider serviceProvider)
 		{
 			Check.IsNotNull (serviceProvider, nameof (serviceProvider));
 			_serviceProvider = serviceProvider;

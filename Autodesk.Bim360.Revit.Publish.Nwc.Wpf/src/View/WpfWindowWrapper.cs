@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Autodesk.Extensions;
-using Exception=System.Exception;
 
 namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 {

@@ -24,8 +24,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.ViewModel
         {
             using (var creator = _scopedWindowFactory.GetFolderSelectorCreator())
             {
-                var eventArgs = new FolderSelectorBridgeEventArgs(creator.Object);
-                return RaiseShowWindow(eventArgs);
+                return RaiseShowWindow(new FolderSelectorBridgeEventArgs(creator.Object));
             }
         }
     }
