@@ -27,9 +27,9 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
             {
                 // The caller gets no object to dispose, so the scope and the disposables end here.
                 Scope.Dispose();
-                foreach (var t in args)
+                foreach (var disposable in args)
                 {
-                    t.Dispose();
+                    disposable.Dispose();
                 }
                 throw;
             }
@@ -74,9 +74,9 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf
             // The held object is disposed before its scope, so it can still reach scoped services
             // while disposing.
             Scope.Dispose();
-            foreach (var t in _args)
+            foreach (var disposable in _args)
             {
-                t.Dispose();
+                disposable.Dispose();
             }
         }
     }

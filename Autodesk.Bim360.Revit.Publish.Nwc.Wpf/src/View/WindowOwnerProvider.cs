@@ -63,8 +63,7 @@ namespace Autodesk.Bim360.Revit.Publish.Nwc.Wpf.View
 			var current = GetCurrentWindow (source);
 			if (current != null)
 			{
-				var helper = new WindowInteropHelper (current);
-				return helper.Handle;
+				return new WindowInteropHelper (current).Handle;
 			}
 			return _mainWindowAccessor.MainWindowHandle;
 		}
