@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 
-namespace Autodesk.Weave.Wpf.src.Converters.Base
+namespace Autodesk.Weave.Wpf.Converters.Base
 {
 	/// <summary>
 	/// Used to avoid writing the same converter lots of times.
