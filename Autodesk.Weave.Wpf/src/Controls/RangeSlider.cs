@@ -483,23 +483,23 @@ namespace Autodesk.Weave.Wpf.Controls
             {
                 // In case of two thumbs we must determinate which value must be update.
                 // i.e which thumb we must move.
-                bool flag;
+                bool moveStartThumb;
                 // A click outside the current range moves the nearer outer thumb; inside it,
                 // whichever thumb is closer moves, with ties going to the end thumb.
                 if (newValue < LowerValue)
                 {
-                    flag = true;
+                    moveStartThumb = true;
                 }
                 else if (newValue > HigherValue)
                 {
-                    flag = false;
+                    moveStartThumb = false;
                 }
                 else
                 {
-                    flag = (newValue - LowerValue < HigherValue - newValue);
+                    moveStartThumb = (newValue - LowerValue < HigherValue - newValue);
                 }
                 newValue = SnapToTick(newValue);
-                if (flag)
+                if (moveStartThumb)
                 {
                     // Clamped again after snapping, because snapping can push the value past the
                     // other thumb.
@@ -576,9 +576,9 @@ namespace Autodesk.Weave.Wpf.Controls
             // Relative tolerance based on double epsilon, with a +10 term so values near zero
             // still get an absolute margin.
             const double eps = 2.2204460492503131E-16;
-            var flag = (Math.Abs(value1) + Math.Abs(value2) + 10.0) * eps;
-            var num = value1 - value2;
-            return (-flag < num) && (flag > num);
+            var tolerance = (Math.Abs(value1) + Math.Abs(value2) + 10.0) * eps;
+            var difference = value1 - value2;
+            return (-tolerance < difference) && (tolerance > difference);
         }
 
         private static void OnThumbDragDelta(object sender, DragDeltaEventArgs e)

@@ -306,10 +306,10 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
             else
             {
                 // A plain "N ease" form sets the duration and resets both ratios to 0.
-                Match match2 = Regex.Match(cssHaloTransition, "(" + RegexUtils.NUMBERFORMAT + ") ease");
-                if (match2.Success && match2.Length == cssHaloTransition.Length && match2.Groups.Count == 2)
+                Match easeMatch = Regex.Match(cssHaloTransition, "(" + RegexUtils.NUMBERFORMAT + ") ease");
+                if (easeMatch.Success && easeMatch.Length == cssHaloTransition.Length && easeMatch.Groups.Count == 2)
                 {
-                    halo.HaloAnimationDuration = double.Parse(match2.Groups[1].Value, CultureInfo.InvariantCulture);
+                    halo.HaloAnimationDuration = double.Parse(easeMatch.Groups[1].Value, CultureInfo.InvariantCulture);
                     halo.HaloAnimationAccelerationRatio = 0;
                     halo.HaloAnimationDecelarationRatio = 0;
                     return;
@@ -329,38 +329,38 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
                 return;
             if (string.IsNullOrEmpty(halo.HaloTransition) || !halo.HaloTransition.ToLower().Contains("background"))
                 return;
-            SolidColorBrush solidColorBrush = ((e.OldValue as SolidColorBrush));
-            if (solidColorBrush == null)
+            SolidColorBrush oldBrush = e.OldValue as SolidColorBrush;
+            if (oldBrush == null)
                 return;
-            var brushPropertyValue = e.NewValue as SolidColorBrush;
-            if ((brushPropertyValue == null) || (solidColorBrush.Color == brushPropertyValue.Color))
+            var newBrush = e.NewValue as SolidColorBrush;
+            if ((newBrush == null) || (oldBrush.Color == newBrush.Color))
                 return;
             // One storyboard is reused: stopping and clearing it before adding the new animation
             // keeps two colour fades from running at once.
-            var storyBoardForAnimation2 = halo.m_animationStoryBoardBackground;
-            if (null == storyBoardForAnimation2)
+            var storyboard = halo.m_animationStoryBoardBackground;
+            if (null == storyboard)
             {
-                storyBoardForAnimation2 = new Storyboard();
-                halo.m_animationStoryBoardBackground = storyBoardForAnimation2;
+                storyboard = new Storyboard();
+                halo.m_animationStoryBoardBackground = storyboard;
             }
             // HoldEnd keeps the final colour after the fade, since the animation targets the
             // colour of the current Background brush.
-            ColorAnimation colorAnimation1 = new ColorAnimation
+            ColorAnimation colorAnimation = new ColorAnimation
             {
-                From = solidColorBrush.Color,
-                To = brushPropertyValue.Color,
+                From = oldBrush.Color,
+                To = newBrush.Color,
                 Duration = TimeSpan.FromMilliseconds(halo.HaloAnimationDuration),
                 FillBehavior = FillBehavior.HoldEnd,
                 EasingFunction = new CubicEase(),
                 AccelerationRatio = halo.HaloAnimationAccelerationRatio,
                 DecelerationRatio = halo.HaloAnimationDecelarationRatio
             };
-            Storyboard.SetTarget(colorAnimation1, halo);
-            Storyboard.SetTargetProperty(colorAnimation1, new PropertyPath("(Border.Background).(SolidColorBrush.Color)"));
-            storyBoardForAnimation2.Stop();
-            storyBoardForAnimation2.Children.Clear();
-            storyBoardForAnimation2.Children.Add(colorAnimation1);
-            storyBoardForAnimation2.Begin();
+            Storyboard.SetTarget(colorAnimation, halo);
+            Storyboard.SetTargetProperty(colorAnimation, new PropertyPath("(Border.Background).(SolidColorBrush.Color)"));
+            storyboard.Stop();
+            storyboard.Children.Clear();
+            storyboard.Children.Add(colorAnimation);
+            storyboard.Begin();
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
         {
             if (e.NewValue is Thickness)
             {
-                Thickness thickness2 = (Thickness)e.NewValue;
+                Thickness newThickness = (Thickness)e.NewValue;
                 BorderWithHalo halo = d as BorderWithHalo;
                 if (halo == null)
                 {
@@ -384,7 +384,7 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
                 }
                 // Compares with the current, possibly animated, BorderThickness; an equal value
                 // starts nothing new.
-                if (borderThickness == thickness2)
+                if (borderThickness == newThickness)
                 {
                     return;
                 }
@@ -392,13 +392,13 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
                 // animation.
                 if (halo.HaloTransition == null || !halo.HaloTransition.Contains("border"))
                 {
-                    halo.BorderThickness = thickness2;
+                    halo.BorderThickness = newThickness;
                     return;
                 }
-                ThicknessAnimation animation1 = new ThicknessAnimation
+                ThicknessAnimation thicknessAnimation = new ThicknessAnimation
                 {
                     From = borderThickness,
-                    To = thickness2,
+                    To = newThickness,
                     Duration = TimeSpan.FromMilliseconds(halo.HaloAnimationDuration),
                     FillBehavior = FillBehavior.HoldEnd,
                     EasingFunction = new CubicEase(),
@@ -407,9 +407,9 @@ namespace Autodesk.Weave.Wpf.Controls.Internal
                 };
                 // A fresh storyboard each time; the previous one was already stopped above.
                 halo.m_animationStoryBoardBorderThickness = new Storyboard();
-                halo.m_animationStoryBoardBorderThickness.Children.Add(animation1);
-                Storyboard.SetTarget(animation1, halo);
-                Storyboard.SetTargetProperty(animation1, new PropertyPath(Border.BorderThicknessProperty));
+                halo.m_animationStoryBoardBorderThickness.Children.Add(thicknessAnimation);
+                Storyboard.SetTarget(thicknessAnimation, halo);
+                Storyboard.SetTargetProperty(thicknessAnimation, new PropertyPath(Border.BorderThicknessProperty));
                 halo.m_animationStoryBoardBorderThickness.Begin();
             }
         }
