@@ -135,15 +135,15 @@ namespace Autodesk.Weave.Wpf.Controls
             get 
             {
                 // generate color index as a sum of all name character codes
-                var firstName = DisplayName ?? string.Empty;
-                firstName += FirstName ?? string.Empty;
-                firstName += LastName ?? string.Empty;
+                var allNames = DisplayName ?? string.Empty;
+                allNames += FirstName ?? string.Empty;
+                allNames += LastName ?? string.Empty;
                 // A null, empty or whitespace-only name also maps to 1.
-                if (string.IsNullOrWhiteSpace(firstName)) return 1; // to draw the default button color
+                if (string.IsNullOrWhiteSpace(allNames)) return 1; // to draw the default button color
 
                 // Enumerable.Sum over int is checked, so a combined name long enough to pass
                 // int.MaxValue throws instead of wrapping.
-                return (uint)firstName.Sum(x => x) % NUMBER_OF_COLORS + 1;
+                return (uint)allNames.Sum(x => x) % NUMBER_OF_COLORS + 1;
             }
         }
 

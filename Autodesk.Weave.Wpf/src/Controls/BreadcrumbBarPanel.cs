@@ -101,8 +101,8 @@ namespace Autodesk.Weave.Wpf.Controls
 
         protected override Size ArrangeOverride(Size arrangeSize)
         {
-            double offset;
-            var offsetY = 0.0;            
+            double width;
+            var offsetX = 0.0;            
             var everyBarItems = Children.OfType<UIElement>().ToArray();
             var buttons = everyBarItems.Except(new BreadcrumbBarItem[] {_barItem}).ToArray();
 
@@ -129,10 +129,10 @@ namespace Autodesk.Weave.Wpf.Controls
 
                 foreach (var child in visibleItems)
                 {
-                    offset = child.DesiredSize.Width;
+                    width = child.DesiredSize.Width;
                     child.Visibility = Visibility.Visible;                    
-                    child.Arrange(new Rect(offsetY, 0, offset, _panelHeight));
-                    offsetY += offset;
+                    child.Arrange(new Rect(offsetX, 0, width, _panelHeight));
+                    offsetX += width;
                 }
             }
             else
@@ -145,10 +145,10 @@ namespace Autodesk.Weave.Wpf.Controls
                 // among the children.
                 foreach (var child in buttons)
                 {
-                    offset = _columns[Children.IndexOf(child)];                    
+                    width = _columns[Children.IndexOf(child)];                    
                     child.Visibility = Visibility.Visible;                    
-                    child.Arrange(new Rect(offsetY, 0, offset, _panelHeight));
-                    offsetY += offset;                    
+                    child.Arrange(new Rect(offsetX, 0, width, _panelHeight));
+                    offsetX += width;                    
                 }                
             }            
             return arrangeSize;

@@ -83,38 +83,38 @@ public partial class MenuItemHandlers
                 requirements.Add(newGroup, (false, false));
                 groups.Add(newGroup);
             }
-            var getLast = groups.Last();
-            if (getLast == null) { continue; }
+            var lastGroup = groups.Last();
+            if (lastGroup == null) { continue; }
             if (item is not MenuItem menuItem) { continue; }
-            getLast.Add(menuItem);
+            lastGroup.Add(menuItem);
             // The flag is cleared first so that items left over from an earlier opening do not
             // keep stale spacing.
             MenuItemProperties.SetIsExtraSpaceRequired(menuItem, false);
-            var current = requirements[getLast];
+            var current = requirements[lastGroup];
             var hasIconButNotCheckbox = current.Item1;
-            var hasIconButNotCheckboxValue = current.Item2;
+            var hasIconOnCheckbox = current.Item2;
             if (!menuItem.IsCheckable && menuItem.Icon != null && !hasIconButNotCheckbox)
             {
                 hasIconButNotCheckbox = true;
             }
-            else if (menuItem.IsCheckable && menuItem.Icon != null && !hasIconButNotCheckboxValue)
+            else if (menuItem.IsCheckable && menuItem.Icon != null && !hasIconOnCheckbox)
             {
-                hasIconButNotCheckboxValue = true;
+                hasIconOnCheckbox = true;
             }
-            requirements[getLast] = (hasIconButNotCheckbox, hasIconButNotCheckboxValue);
+            requirements[lastGroup] = (hasIconButNotCheckbox, hasIconOnCheckbox);
         }
         foreach (var group in groups)
         {
             var requirement = requirements[group];
             var hasIconButNotCheckbox = requirement.Item1;
-            var hasIconButNotCheckboxValue = requirement.Item2;
-            if (hasIconButNotCheckbox || hasIconButNotCheckboxValue)
+            var hasIconOnCheckbox = requirement.Item2;
+            if (hasIconButNotCheckbox || hasIconOnCheckbox)
             {
                 foreach (var menuItem in group)
                 {
                     // Any item without an icon is padded when a non-checkable item has an icon.
                     // When only checkable items have icons, only checkable items are padded.
-                    if (menuItem.Icon == null && (hasIconButNotCheckbox || (menuItem.IsCheckable && hasIconButNotCheckboxValue)))
+                    if (menuItem.Icon == null && (hasIconButNotCheckbox || (menuItem.IsCheckable && hasIconOnCheckbox)))
                     {
                         MenuItemProperties.SetIsExtraSpaceRequired(menuItem, true);
                     }
