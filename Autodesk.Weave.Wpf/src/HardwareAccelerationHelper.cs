@@ -181,7 +181,7 @@ namespace Autodesk.Weave.Wpf
         }
 
         [ComImport]
-        [Guid( "2411e7e1-12ac-4ccf-bd14-9798e8534dc0" )]
+        [Guid( IDXGIAdapterGuid )]
         [InterfaceType( ComInterfaceType.InterfaceIsIUnknown )]
         private interface IDXGIAdapter
         {
@@ -224,7 +224,7 @@ namespace Autodesk.Weave.Wpf
         /// vtable slots from a base interface.
         /// </summary>
         [ComImport]
-        [Guid( "29038f61-3839-4626-91fd-086879011a05" )]
+        [Guid( IDXGIAdapter1Guid )]
         [InterfaceType( ComInterfaceType.InterfaceIsIUnknown )]
         private interface IDXGIAdapter1
         {
