@@ -41,7 +41,7 @@ namespace Autodesk.Weave.Wpf.Controls
 
         public object Content
         {
-            get { return (object)GetValue(ContentProperty); }
+            get { return GetValue(ContentProperty); }
             set { SetValue(ContentProperty, value); }
         }
 

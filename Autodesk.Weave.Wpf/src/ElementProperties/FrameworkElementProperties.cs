@@ -172,12 +172,11 @@ namespace Autodesk.Weave.Wpf.ElementProperties
             if (!(sender is FrameworkElement obj))
                 return;
 
-            var view = (FrameworkElement) sender;
             // The null check is needed because the unboxing cast below would throw on a cleared
             // value.
-            if (view.GetValue(WeaveThemeProperty) != null)
+            if (obj.GetValue(WeaveThemeProperty) != null)
             {
-                Utils.MergeWeaveThemeDictionary(obj.Resources, (Utils.ThemeId) view.GetValue(WeaveThemeProperty));
+                Utils.MergeWeaveThemeDictionary(obj.Resources, (Utils.ThemeId) obj.GetValue(WeaveThemeProperty));
             }
         }
     }
