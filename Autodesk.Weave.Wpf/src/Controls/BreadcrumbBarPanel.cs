@@ -17,21 +17,21 @@ namespace Autodesk.Weave.Wpf.Controls
         
         private double[] _columns;
         private bool _overflow;        
-        private BreadcrumbBarItem _barItem = new BreadcrumbBarItem(DOT_BUTTONINDEX);        
+        private BreadcrumbBarItem _moreButton = new BreadcrumbBarItem(DOT_BUTTONINDEX);        
         private ContextMenu _contextMenu = new ContextMenu();
         private double _panelHeight = 24;
 
         public BreadcrumbBarPanel()
         {
-            _barItem.IconName = "MoreS";
-            _barItem.ContextMenu = _contextMenu;
+            _moreButton.IconName = "MoreS";
+            _moreButton.ContextMenu = _contextMenu;
             // Marking right-button-up handled keeps the attached ContextMenu from opening on
             // right-click, so it opens only through Click.
-            _barItem.MouseRightButtonUp += (sender, args) =>
+            _moreButton.MouseRightButtonUp += (sender, args) =>
             {
                 args.Handled = true;
             };
-            _barItem.Click += (sender, args) =>
+            _moreButton.Click += (sender, args) =>
             {
                 Utils.DemergeWeaveStylesDictionary(_contextMenu.Resources);
                 Utils.MergeWeaveStylesDictionary(_contextMenu.Resources);
@@ -53,10 +53,10 @@ namespace Autodesk.Weave.Wpf.Controls
                     };
                     _contextMenu.Items.Add(menuItem);
                 }
-                _contextMenu.PlacementTarget = _barItem;
+                _contextMenu.PlacementTarget = _moreButton;
                 _contextMenu.Placement = PlacementMode.Bottom;
                 // For example, a 24-wide button gives an offset of -12 + 5 = -7.
-                _contextMenu.HorizontalOffset = -_barItem.ActualWidth/2 + 5.0;
+                _contextMenu.HorizontalOffset = -_moreButton.ActualWidth/2 + 5.0;
                 _contextMenu.IsOpen = true;
             };
         }
@@ -89,10 +89,10 @@ namespace Autodesk.Weave.Wpf.Controls
 
             // The "more" button is added once and never removed. Later, when there is no overflow,
             // it is collapsed instead.
-            if (_overflow && !Children.Contains(_barItem))
+            if (_overflow && !Children.Contains(_moreButton))
             {
-                Children.Add(_barItem);
-                _barItem.Measure(maxSize);
+                Children.Add(_moreButton);
+                _moreButton.Measure(maxSize);
             }            
             // Reports the full unfolded width even when overflowing, and the "more" button's width
             // is not counted.
@@ -104,14 +104,14 @@ namespace Autodesk.Weave.Wpf.Controls
             double width;
             var offsetX = 0.0;            
             var everyBarItems = Children.OfType<UIElement>().ToArray();
-            var buttons = everyBarItems.Except(new BreadcrumbBarItem[] {_barItem}).ToArray();
+            var buttons = everyBarItems.Except(new BreadcrumbBarItem[] {_moreButton}).ToArray();
 
             if (_overflow)
             {
                 // Middle items are tried from the end backwards and inserted at position 2, which
                 // keeps their order. Example: with b0…b5, b4 is inserted and then b3, giving b0,
                 // more, b3, b4, b5. The first middle item that does not fit stops the loop.
-                List<UIElement> visibleItems = new List<UIElement>() {buttons[0], _barItem, buttons[buttons.Length-1] };
+                List<UIElement> visibleItems = new List<UIElement>() {buttons[0], _moreButton, buttons[buttons.Length-1] };
                 if (visibleItems.Sum(x => x.DesiredSize.Width) < arrangeSize.Width)
                     foreach (var child in buttons.Except(visibleItems).Reverse().ToArray())
                     {
@@ -137,9 +137,9 @@ namespace Autodesk.Weave.Wpf.Controls
             }
             else
             {
-                if (Children.Contains(_barItem))
+                if (Children.Contains(_moreButton))
                 {
-                    _barItem.Visibility = Visibility.Collapsed;
+                    _moreButton.Visibility = Visibility.Collapsed;
                 }
                 // Each child's width is read at its own index, wherever the "more" button stands
                 // among the children.
