@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using GridLength = System.Windows.GridLength;
 
 namespace Autodesk.Weave.Wpf.Controls
 {
@@ -363,7 +362,7 @@ namespace Autodesk.Weave.Wpf.Controls
             _sliderContainer = GetTemplateChild("PART_SliderContainer") as FrameworkElement;
             if (_sliderContainer != null)
             {
-                _sliderContainer.PreviewMouseDown += ViewBox_PreviewMouseDown;
+                _sliderContainer.PreviewMouseDown += SliderContainer_PreviewMouseDown;
             }
             _startThumb = GetTemplateChild("PART_StartThumb") as Thumb;
             _endThumb = GetTemplateChild("PART_EndThumb") as Thumb;
@@ -463,7 +462,7 @@ namespace Autodesk.Weave.Wpf.Controls
             }
         }
 
-        private void ViewBox_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        private void SliderContainer_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             // Only accepts left mouse button
             if (e.ChangedButton != MouseButton.Left)
