@@ -47,18 +47,18 @@ public class FolderSelector : FrameworkElement, IFolderSelectorViewSettings
 	private static void BridgeChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
 	{
 		var target = (FolderSelector)d;
-		if (e.OldValue is IFolderSelectorBridge old)
+		if (e.OldValue is IFolderSelectorBridge oldBridge)
 		{
 			// The event name string must match the bridge's event name, because the weak event
 			// manager looks the event up by name.
 			WeakEventManager<IModalWindowBridge<FolderSelectorBridgeEventArgs, string>, FolderSelectorBridgeEventArgs>
-				.RemoveHandler((IModalWindowBridge<FolderSelectorBridgeEventArgs, string>)old, "ShowWindow", target.OnShowWindow);
+				.RemoveHandler(oldBridge, "ShowWindow", target.OnShowWindow);
 		}
 
-		if (e.NewValue is IFolderSelectorBridge newVm)
+		if (e.NewValue is IFolderSelectorBridge newBridge)
 		{
 			WeakEventManager<IModalWindowBridge<FolderSelectorBridgeEventArgs, string>, FolderSelectorBridgeEventArgs>
-				.AddHandler((IModalWindowBridge<FolderSelectorBridgeEventArgs, string>)newVm, "ShowWindow", target.OnShowWindow);
+				.AddHandler(newBridge, "ShowWindow", target.OnShowWindow);
 		}
 	}
 
